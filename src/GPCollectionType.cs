@@ -1,0 +1,7 @@
+/// <summary>
+/// Values are implicit: GLOBAL is 0 and the default, FRIENDS is 1.
+/// </summary>
+public enum GPCollectionType  {
+	GLOBAL, 
+	FRIENDS
+}
