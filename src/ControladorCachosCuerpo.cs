@@ -29,7 +29,9 @@ public class ControladorCachosCuerpo : MonoBehaviour {
         {    
             if (!m_creados[pos])
             {
-                Instantiate(m_cachos[pos], posicion, rotacion);
+                GameObject pieza = (GameObject)Instantiate(m_cachos[pos], posicion, rotacion);
+                ControladorExtraibles.Instance.ActualizarExtraibles(pieza);
+                ControladorPartesCuerpo.Instance.ActualizarEstadoObjeto(pieza);
             }
             m_creados[pos] = true;
         }

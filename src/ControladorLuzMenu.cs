@@ -25,9 +25,7 @@ public class ControladorLuzMenu : MonoBehaviour {
             {
                 m_tiempo -= Time.deltaTime;
             }
-            // The check is strictly below zero, so a timer that lands exactly on 0 stops counting
-            // and never triggers.
-            if(m_tiempo < 0)
+            if(m_tiempo <= 0)
             {
                 m_vecesparpadeado = 0;
                 m_tiempo2 = m_TiempoParpadeo;
@@ -41,7 +39,7 @@ public class ControladorLuzMenu : MonoBehaviour {
             {
                 m_tiempo2 -= Time.deltaTime;
             }
-            if(m_tiempo2 < 0)
+            if(m_tiempo2 <= 0)
             {
                 m_vecesparpadeado++;
                 // Each flicker step sets a random intensity, from 0.1 to 0.6.
