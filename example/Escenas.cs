@@ -13,6 +13,7 @@ public static class Escenas
     public static readonly Mesh Piel = CrearPiel();
     public static ControladorResistencia Resistencia;
     public static Text Monitor;
+    public static Transform Camara;
 
     public static void Registrar()
     {
@@ -94,6 +95,7 @@ public static class Escenas
         GameObject camara = Nuevo("Main Camera", null, new Vector3(0, 1, 4));
         camara.AddComponent<Camera>();
         camara.AddComponent<AudioListener>();
+        Camara = camara.transform;
         ControladorPosicionCamara posicion = Nuevo("ControladorPosicionCamara").AddComponent<ControladorPosicionCamara>();
         posicion.m_MainCamera = camara;
         posicion.m_posicionLejos = Nuevo("PosicionLejos", null, new Vector3(0, 1, 4)).transform;

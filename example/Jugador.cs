@@ -130,6 +130,6 @@ public static class Jugador
         string escena = SceneManager.GetActiveScene().name;
         if (escena != "Tortura") return "[" + escena + "]";
         int pintados = Escenas.Piel.colors.Count(c => !c.Equals(Color.white));
-        return $"[Tortura] integrity {Escenas.Resistencia.m_Integridad:0.#} | monitor {Escenas.Monitor.text} | skin painted {pintados}";
+        return $"[Tortura] integrity {Escenas.Resistencia.m_Integridad:0.#} | monitor {Escenas.Monitor.text} | skin painted {pintados} | camera at {Escenas.Camara.position}";
     }
 }

@@ -40,6 +40,7 @@ public class AndroidInAppPurchaseManager
         nextPurchaseSucceeds = false;
         if (ok)
             Inventory.owned.Add(sku);
+        UnityEngine.Debug.Log("store: " + sku + (ok ? " bought" : " not bought (unpaid)"));
         ActionProductPurchased?.Invoke(new BillingResult(ok, new BillingPurchase { SKU = sku }));
     }
 
