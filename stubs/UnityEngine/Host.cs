@@ -71,10 +71,7 @@ namespace UnityEngine
         /// <summary>Empties the engine: no scene, no input, time 0, no lines.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects) g.destroyed = true;
-            objects.Clear();
-            toDestroy.Clear();
-            coroutines.Clear();
+            Unload();
             Lines.Clear();
             Input.EndFrame();
             Time.time = 0;
