@@ -106,7 +106,8 @@ public static class Escenas
         // La víctima: cuerpo, cabeza con ojos, lengua y mandíbula, y la piel
         GameObject victima = Nuevo("Victima", null, Vector3.zero, "Victima");
         Nuevo("Piel", victima).AddComponent<SkinnedMeshRenderer>().sharedMesh = Piel;
-        Nuevo("HuesoDolor", victima, new Vector3(0, 1.1f, 0), "HuesoDolor").AddComponent<Rigidbody>().useGravity = false;
+        Rigidbody huesoDolor = Nuevo("HuesoDolor", victima, new Vector3(0, 1.1f, 0), "HuesoDolor").AddComponent<Rigidbody>();
+        huesoDolor.useGravity = false;
         Parte("Torso", victima, new Vector3(0, 1.1f, 0), new Vector3(0.5f, 0.6f, 0.3f), false);
         GameObject cabeza = Parte("Cabeza", victima, new Vector3(0, 1.6f, 0), new Vector3(0.3f, 0.3f, 0.3f), true);
         GameObject mandibula = Nuevo("Mandibula", cabeza, new Vector3(0, 1.5f, 0.05f), "Mandibula");
@@ -159,6 +160,8 @@ public static class Escenas
         dolor.m_SonidoDolorInicio = new[] { "Dolor_inicio_1", "Dolor_inicio_2" };
         dolor.m_SonidoDolorBucle = new[] { "Dolor_bucle_1", "Dolor_bucle_2" };
         dolor.m_SonidoDolorFinal = new[] { "Dolor_final_1", "Dolor_final_2" };
+        dolor.m_huesoMandibula = mandibula.transform;
+        dolor.m_huesoFuerzaDolor = huesoDolor;
         dolor.m_gradosBoca = 15;
         dolor.m_fuerzaDolorMin = 1;
         dolor.m_fuerzaDolorMax = 5;
@@ -175,7 +178,10 @@ public static class Escenas
             {
                 Nuevo("OjoDerecho", cacho, new Vector3(-0.06f, 0.05f, 0.17f), "ojo_der");
                 Nuevo("OjoIzquierdo", cacho, new Vector3(0.06f, 0.05f, 0.17f), "ojo_izq");
-                Nuevo("Lengua", cacho, new Vector3(0, -0.08f, 0.17f), "lengua");
+                // Lit by the pliers as every tongue is, though it has no Alicatador to pull it out
+                GameObject lengua = Caja("Lengua", cacho, new Vector3(0, -0.08f, 0.17f), new Vector3(0.04f, 0.04f, 0.04f), "lengua");
+                lengua.GetComponent<BoxCollider>().enabled = false;
+                lengua.AddComponent<Halo>().enabled = false;
             }
             if (nombre == "BrazoDerecho") Nuevo("ManoDerecha", cacho, new Vector3(0, -0.33f, 0));
             Host.Prefab(cacho);

@@ -177,6 +177,21 @@ public class HerramientasTests : Base
     }
 
     [Fact]
+    public void Sierra_LaCabezaLoPrimeroYLuegoLosAlicatesSobreSuTrozo()
+    {
+        Tortura("press Sierra", "tap Cabeza", "wait 3");
+        Oido("Mandibula turns 15 degrees", "sound Dolor_final_", "Mandibula turns -15 degrees");
+        Assert.Equal(0, Objeto("Mandibula").transform.eulerAngles.x);
+        Jugar("press Alicates", "wait 1.5");
+        GameObject lengua = Hijo(Objeto("CachoCabeza(Clone)"), "Lengua");
+        Assert.True(lengua.GetComponent<Halo>().enabled);
+        Jugar("tap Lengua");
+        Assert.Null(Objeto("Alicates(Clone)"));
+        Assert.True(ControladorAlicates.Instance.Activado);
+        Assert.Equal(80, Integridad);
+    }
+
+    [Fact]
     public void T11_Veneno_VomitaNumeroVomitosVecesEspaciadasYPara()
     {
         Tortura("press Veneno", "wait 0.9");
