@@ -80,9 +80,9 @@ public class ControladorDolor : MonoBehaviour {
                 m_huesoFuerzaDolor.AddForce(0, 0, Random.Range(m_fuerzaDolorMin, m_fuerzaDolorMax), ForceMode.Impulse);
             }
 
-            // When the final sound ends, the jaw closes and the whole controller switches off
-            // until IniciarDolor is called again.
-            if (!ControladorSonidos.Instance.DameSonido(m_SonidoDolorFinal[m_id]).isPlaying && m_IniciadoFinal)
+            // When the final sound ends and no new pain has begun since, the jaw closes and the
+            // whole controller switches off until IniciarDolor is called again.
+            if (!ControladorSonidos.Instance.DameSonido(m_SonidoDolorFinal[m_id]).isPlaying && m_IniciadoFinal && !m_HacerDolor)
             {
                 if (m_huesoMandibula != null && m_moverboca && m_bocaabierta)
                 {

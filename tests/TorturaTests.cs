@@ -39,6 +39,17 @@ public class TorturaTests : Base
     }
 
     [Fact]
+    public void Dolor_NuevoMientrasSuenaElFinalDelAnteriorSuenaEntero()
+    {
+        Tortura("press Sierra", "tap BrazoDerecho", "wait 2.2");
+        Assert.Matches(@"\|sound Dolor_final_\d$", Dolor);   // the first pain's final sound plays
+        Jugar("press Sierra", "tap BrazoIzquierdo", "wait 6");
+        Assert.Matches(@"^sound Dolor_inicio_(\d)\|sound Dolor_bucle_\1\|sound Dolor_bucle_\1 stops\|sound Dolor_final_\1\|" +
+            @"sound Dolor_inicio_(\d)\|sound Dolor_bucle_\2\|sound Dolor_bucle_\2 stops\|sound Dolor_final_\2$", Dolor);
+        Assert.Equal(0, Objeto("Mandibula").transform.eulerAngles.x);
+    }
+
+    [Fact]
     public void T13_Resistencia_BajaHastaCeroYElMonitorLoMuestra()
     {
         Jugador.Empezar("Tortura");
