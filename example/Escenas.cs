@@ -179,9 +179,7 @@ public static class Escenas
                 Nuevo("OjoDerecho", cacho, new Vector3(-0.06f, 0.05f, 0.17f), "ojo_der");
                 Nuevo("OjoIzquierdo", cacho, new Vector3(0.06f, 0.05f, 0.17f), "ojo_izq");
                 // Lit by the pliers as every tongue is, though it has no Alicatador to pull it out
-                GameObject lengua = Caja("Lengua", cacho, new Vector3(0, -0.08f, 0.17f), new Vector3(0.04f, 0.04f, 0.04f), "lengua");
-                lengua.GetComponent<BoxCollider>().enabled = false;
-                lengua.AddComponent<Halo>().enabled = false;
+                Resaltable("Lengua", cacho, new Vector3(0, -0.08f, 0.17f), "lengua");
             }
             if (nombre == "BrazoDerecho") Nuevo("ManoDerecha", cacho, new Vector3(0, -0.33f, 0));
             Host.Prefab(cacho);
@@ -278,11 +276,18 @@ public static class Escenas
     /// <summary>An eye or the tongue: lit and touchable only while its tool is chosen.</summary>
     static GameObject Extraible(string nombre, GameObject cabeza, Vector3 posicion, string tag)
     {
-        GameObject parte = Caja(nombre, cabeza, posicion, new Vector3(0.04f, 0.04f, 0.04f), tag);
-        parte.GetComponent<BoxCollider>().enabled = false;
-        parte.AddComponent<Halo>().enabled = false;
+        GameObject parte = Resaltable(nombre, cabeza, posicion, tag);
         parte.AddComponent<Rigidbody>().useGravity = false;
         parte.AddComponent<FixedJoint>();
+        return parte;
+    }
+
+    /// <summary>A small part that a tool lights: its box and its halo, both off until then.</summary>
+    static GameObject Resaltable(string nombre, GameObject padre, Vector3 posicion, string tag)
+    {
+        GameObject parte = Caja(nombre, padre, posicion, new Vector3(0.04f, 0.04f, 0.04f), tag);
+        parte.GetComponent<BoxCollider>().enabled = false;
+        parte.AddComponent<Halo>().enabled = false;
         return parte;
     }
 
