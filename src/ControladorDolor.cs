@@ -38,7 +38,7 @@ public class ControladorDolor : MonoBehaviour {
 
     void Start()
     {
-        Random.seed = (int)Random.value;
+        Random.seed = (int)(Random.value * int.MaxValue);
         // Replaced on each new sequence by a pick over the whole array, so this first value only
         // matters for the sound checks before the first sequence starts.
         m_id = Random.Range(0, m_SonidoDolorBucle.Length-1);

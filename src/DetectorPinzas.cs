@@ -18,9 +18,9 @@ public class DetectorPinzas : MonoBehaviour
     {
         if (activado)
         {
-            // Each frame the held touch hits a DetectorPinzas collider, the clamps snap to
-            // posFinal, the start sound replays, skin is coloured and Electrocutar runs, so damage
-            // is applied every frame.
+            // Each frame the held touch hits a DetectorPinzas collider, skin is coloured and
+            // Electrocutar runs, so damage is applied every frame. The start sound plays once, as
+            // the clamps snap to posFinal.
             if (Input.touchCount > 0)
             {
                 //Obtener rayo que sale de la camara
@@ -35,9 +35,9 @@ public class DetectorPinzas : MonoBehaviour
                         if (this.gameObject.transform.position != posFinal)
                         {
                             this.gameObject.transform.position = posFinal;
+                            ControladorSonidos.Instance.DameSonido("Electricidad_inicio").Play();
                         }
 
-                        ControladorSonidos.Instance.DameSonido("Electricidad_inicio").Play();
                         HumanDeform.Instance.ColorizeSkin(posFinal, HumanDeform.ModoColor.Sangre, 0.02f);
 
                         parteTocada.GetComponent<Pinzador>().Electrocutar();

@@ -27,10 +27,13 @@ public class Pelador : MonoBehaviour {
             ControladorDolor.Instance.DuracionDolor = 2f;
             ControladorDolor.Instance.IniciarDolor(true, true);
         }
-        ControladorSonidos.Instance.DameSonido("Carne_pelando").Play();
+        // Started only when not already playing, so each drag frame does not restart it.
+        if (!ControladorSonidos.Instance.DameSonido("Carne_pelando").isPlaying)
+        {
+            ControladorSonidos.Instance.DameSonido("Carne_pelando").Play();
+        }
         ControladorResistencia.Instance.RestarIntegridad(m_integridad);
         HumanDeform.Instance.ColorizeSkin(m_punto_sangre, HumanDeform.ModoColor.Musculo, 0.015f);
-        ControladorSonidos.Instance.DameSonido("Carne_pelando").Stop();
 	}
 
 }

@@ -142,6 +142,7 @@ public class HerramientasTests : Base
         Assert.Equal(0.2f, pelador.transform.position.x, 3);   // where the finger ended
         Assert.True(Pintados(Musculo) > 1);
         Assert.True(Integridad < 95);
+        Assert.True(ControladorSonidos.Instance.DameSonido("Carne_pelando").isPlaying);   // not stopped as it starts
         Jugar("press Sierra");
         Assert.Null(Objeto("Pelador(Clone)"));
     }
@@ -155,6 +156,7 @@ public class HerramientasTests : Base
         Jugar("hold Pinzas 1");
         Oido("sound Electricidad_inicio", "sound Electricidad_loop", "HuesoDolor jolts", "sound Electricidad_final");
         Assert.Contains("sound Electricidad_loop stops", Host.Lines);
+        Assert.False(ControladorSonidos.Instance.DameSonido("Electricidad_inicio").isPlaying);   // played once, not restarted each frame held
         Assert.True(Pintados(Sangre) > 0);
         Assert.InRange(Integridad, 93f, 95f);   // 0.2 on each of the 31 frames held
         Assert.Equal(origen, pinzas.transform.position);
