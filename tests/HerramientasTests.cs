@@ -1,4 +1,4 @@
-// The nine tools of the Tortura scene: jobs T2-T11, then the rules they rest on.
+// The nine tools of the Tortura scene, then the rules they rest on.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -24,7 +24,7 @@ public class HerramientasTests : Base
     // Each button after each other tool: only its tool stays on (the poison acts at once and
     // turns itself off, leaving the label as it was).
     [Fact]
-    public void T2_CadaBotonDejaActivaSoloSuHerramientaYSuTutorial()
+    public void CadaBotonDejaActivaSoloSuHerramientaYSuTutorial()
     {
         Jugador.Empezar("Tortura");
         foreach (var h in Herramientas)
@@ -41,7 +41,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T3_Cuchillo_SeColocaYApunala()
+    public void Cuchillo_SeColocaYApunala()
     {
         Tortura("press Cuchillo", "wait 1", "tap Torso");
         HerramientaPuesta("Cuchillo");
@@ -54,7 +54,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T4_Cincel_SeColocaYGolpea()
+    public void Cincel_SeColocaYGolpea()
     {
         Tortura("press Cincel", "wait 1", "tap Torso");
         HerramientaPuesta("Cincel");
@@ -67,7 +67,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T5_Cuchara_SacaElOjoYLoApunta()
+    public void Cuchara_SacaElOjoYLoApunta()
     {
         Tortura("press Cuchara", "wait 1.5");
         Assert.True(Objeto("OjoDerecho").GetComponent<Halo>().enabled && Objeto("OjoIzquierdo").GetComponent<Halo>().enabled);
@@ -87,7 +87,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T6_Alicates_AbrenLaBocaYArrancanLaLengua()
+    public void Alicates_AbrenLaBocaYArrancanLaLengua()
     {
         Tortura("press Alicates", "wait 1.5");
         Transform mandibula = Objeto("Mandibula").transform;
@@ -119,7 +119,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T7_Picadora_PicaHundeYPintaLaPiel()
+    public void Picadora_PicaHundeYPintaLaPiel()
     {
         Tortura("press Picadora", "wait 1", "tap Torso");
         HerramientaPuesta("Picadora");
@@ -134,7 +134,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T8_Pelador_SigueAlDedoYSeQuitaConOtraHerramienta()
+    public void Pelador_SigueAlDedoYSeQuitaConOtraHerramienta()
     {
         Tortura("press Pelador", "wait 1", "drag Torso");
         GameObject pelador = Assert.Single(UnityEngine.Object.FindObjectsOfType<Transform>(), t => t.name == "Pelador(Clone)").gameObject;
@@ -148,7 +148,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T9_Pinzas_ElectrocutanMientrasSeSujetanYSeQuitanConOtraHerramienta()
+    public void Pinzas_ElectrocutanMientrasSeSujetanYSeQuitanConOtraHerramienta()
     {
         Tortura("press Pinzas", "wait 1", "tap Torso");
         GameObject pinzas = Objeto("Pinzas(Clone)");
@@ -165,7 +165,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T10_Sierra_CortaLaParteYSuTrozoCaeSinLoYaCortado()
+    public void Sierra_CortaLaParteYSuTrozoCaeSinLoYaCortado()
     {
         Tortura("press Sierra", "wait 1", "tap ManoDerecha");
         Assert.False(ControladorSierra.Instance.Activado);
@@ -194,7 +194,7 @@ public class HerramientasTests : Base
     }
 
     [Fact]
-    public void T11_Veneno_VomitaNumeroVomitosVecesEspaciadasYPara()
+    public void Veneno_VomitaNumeroVomitosVecesEspaciadasYPara()
     {
         Tortura("press Veneno", "wait 0.9");
         Assert.Equal(0, Cuenta("Vomito(Clone) placed"));

@@ -1,4 +1,4 @@
-// The Menu scene: jobs M1-M5, then the store, language and light rules they rest on.
+// The Menu scene, then the store, language and light rules they rest on.
 using System.Globalization;
 using System.IO;
 using SecPlayerPrefs;
@@ -13,7 +13,7 @@ public class MenuTests : Base
     static string Escena { get { return SceneManager.GetActiveScene().name; } }
 
     [Fact]
-    public void M1_Empezar_GuardaYCargaTorturaTrasLaEspera()
+    public void Empezar_GuardaYCargaTorturaTrasLaEspera()
     {
         Jugador.Empezar("Menu");
         File.Delete("secure.prefs");
@@ -29,7 +29,7 @@ public class MenuTests : Base
     }
 
     [Fact]
-    public void M2_SalirOAtras_PreguntaNoVuelveSiSale()
+    public void SalirOAtras_PreguntaNoVuelveSiSale()
     {
         Jugador.Empezar("Menu");
         Jugar("press Salir");
@@ -45,7 +45,7 @@ public class MenuTests : Base
     }
 
     [Fact]
-    public void M3_NoAds_SinPagoNadaCambiaPagadaOcultaYQuitaAnuncios()
+    public void NoAds_SinPagoNadaCambiaPagadaOcultaYQuitaAnuncios()
     {
         SecurePlayerPrefs.SetInt("noads", 1);   // not owned in the store: back to 0
         Jugador.Empezar("Menu");
@@ -61,7 +61,7 @@ public class MenuTests : Base
     }
 
     [Fact]
-    public void M3_YaComprado_OcultaElBotonAlArrancar()
+    public void YaComprado_OcultaElBotonAlArrancar()
     {
         AndroidInAppPurchaseManager.TestMarkOwned("no_ads");
         Jugador.Empezar("Menu");
@@ -70,7 +70,7 @@ public class MenuTests : Base
     }
 
     [Fact]
-    public void M4_Arranque_ModoInmersivoAnunciosEIdiomaDelDispositivo()
+    public void Arranque_ModoInmersivoAnunciosEIdiomaDelDispositivo()
     {
         ImmersiveMode.Instance.IsEnabled = false;
         Anuncios.Inicializado = false;
@@ -100,7 +100,7 @@ public class MenuTests : Base
     }
 
     [Fact]
-    public void M5_Luz_RafagasDeParpadeosQueAcabanEn06()
+    public void Luz_RafagasDeParpadeosQueAcabanEn06()
     {
         Jugador.Empezar("Menu");
         ControladorLuzMenu luz = Object.FindObjectsOfType<ControladorLuzMenu>()[0];

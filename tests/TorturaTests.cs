@@ -1,4 +1,4 @@
-// The Tortura scene around the tools: jobs T1 and T12-T17, then the rules they rest on.
+// The Tortura scene around the tools, then the rules they rest on.
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -11,7 +11,7 @@ public class TorturaTests : Base
     static string Dolor { get { return string.Join("|", Host.Lines.Where(l => l.StartsWith("sound Dolor_"))); } }
 
     [Fact]
-    public void T1_Inicio_TutorialYPielRestaurada()
+    public void Inicio_TutorialYPielRestaurada()
     {
         Jugador.Empezar("Tortura");
         HumanDeform.Instance.DeformSkin(new Vector3(0, 1, 0.15f), new Vector3(0, 0, 1), 0.03f);
@@ -25,7 +25,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T12_Dolor_InicioBucleYFinalConBocaYConvulsiones()
+    public void Dolor_InicioBucleYFinalConBocaYConvulsiones()
     {
         Tortura("press Sierra", "tap BrazoIzquierdo", "wait 1");
         Transform mandibula = Objeto("Mandibula").transform;
@@ -50,7 +50,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T13_Resistencia_BajaHastaCeroYElMonitorLoMuestra()
+    public void Resistencia_BajaHastaCeroYElMonitorLoMuestra()
     {
         Jugador.Empezar("Tortura");
         Assert.Equal("70 BPM", Escenas.Monitor.text);
@@ -83,7 +83,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T14_Camara_LejosCercaYCercaDeLosOjos()
+    public void Camara_LejosCercaYCercaDeLosOjos()
     {
         Jugador.Empezar("Tortura");
         Assert.Equal(new Vector3(0, 1, 4), Escenas.Camara.position);
@@ -96,7 +96,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T15_Particula_DejaDeEmitirTrasSuTiempoYSeQuita2sDespues()
+    public void Particula_DejaDeEmitirTrasSuTiempoYSeQuita2sDespues()
     {
         Jugador.Empezar("Tortura");
         ControladorParticulas.Instance.InstanciaParticula("Sangre", Vector3.zero, Quaternion.identity);
@@ -111,7 +111,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T16_Reiniciar_AnuncioYEscenaNueva()
+    public void Reiniciar_AnuncioYEscenaNueva()
     {
         Tortura("press Sierra", "tap BrazoIzquierdo", "press Reiniciar");
         Assert.Equal(1, Anuncios.AnunciosMostrados);
@@ -131,7 +131,7 @@ public class TorturaTests : Base
     }
 
     [Fact]
-    public void T17_Salir_VuelveAlMenu()
+    public void Salir_VuelveAlMenu()
     {
         Tortura("press Salir");
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
