@@ -64,7 +64,7 @@ public class ControladorPicadora : MonoBehaviour
                             hit.collider.gameObject.GetComponent<Picador>().m_MainCamera = m_MainCamera.GetComponent<Camera>();
                             hit.collider.gameObject.GetComponent<Picador>().Punto_Sangre = hit.point;
                             hit.collider.gameObject.GetComponent<Picador>().Normales = hit.normal;
-                            hit.collider.gameObject.GetComponent<Picador>().IniciarModoApuñalar();
+                            hit.collider.gameObject.GetComponent<Picador>().IniciarModoPicar();
                             // The spawned prefab must have a DetectorPicadora in its children, or
                             // this throws.
                             Instanciado.GetComponentInChildren<DetectorPicadora>().parteTocada = hit.collider.gameObject;

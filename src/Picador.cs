@@ -110,10 +110,10 @@ public class Picador : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite the name, this prepares the grinder: it parents it to this body part and turns on
-    /// its camera and audio listener.
+    /// Prepares the grinder: it parents it to this body part and turns on its camera and audio
+    /// listener.
     /// </summary>
-    public void IniciarModoApuñalar()
+    public void IniciarModoPicar()
     {
         m_picadora.transform.parent = this.gameObject.transform;
         m_picadora.GetComponentInChildren<Camera>().enabled = true;
