@@ -30,8 +30,8 @@ public class ControladorMenu : MonoBehaviour {
     }
     public void ClickSalir()
     {
-        ((Selectable)m_botonEmpezar).interactable = false;
-        ((Selectable)m_botonSalir).interactable = false;
+        m_botonEmpezar.interactable = false;
+        m_botonSalir.interactable = false;
         AndroidDialog ad = AndroidDialog.Create("Exit", "Are you sure that you want to exit?.", "Yes", "No");
         ad.ActionComplete += onConfirmacionClose;
     }
@@ -49,8 +49,8 @@ public class ControladorMenu : MonoBehaviour {
             // on.
             default:
                 {
-                    ((Selectable)m_botonEmpezar).interactable = true;
-                    ((Selectable)m_botonSalir).interactable = true;
+                    m_botonEmpezar.interactable = true;
+                    m_botonSalir.interactable = true;
                     break;
                 }
         }
@@ -69,8 +69,8 @@ public class ControladorMenu : MonoBehaviour {
 
     void LanzarMensaje()
     {
-        ((Selectable)m_botonEmpezar).interactable = false;
-        ((Selectable)m_botonSalir).interactable = false;
+        m_botonEmpezar.interactable = false;
+        m_botonSalir.interactable = false;
         // Secure prefs, including "noads", are saved before loading begins.
         SecPlayerPrefs.SecurePlayerPrefs.Save();
         ControladorCarga.Instance.empezarCarga();
