@@ -46,12 +46,12 @@ public class ControladorDolor : MonoBehaviour {
 
         // Expects an object tagged "Victima" with a SkinnedMeshRenderer beneath it; without one
         // this throws on Start.
-        GameObject g = GameObject.FindWithTag("Victima");
-        Mesh deformeshmesh = g.GetComponentInChildren<SkinnedMeshRenderer>().sharedMesh;
+        GameObject victima = GameObject.FindWithTag("Victima");
+        Mesh malla = victima.GetComponentInChildren<SkinnedMeshRenderer>().sharedMesh;
         // Restore runs before Initialize so the deformer starts each scene from the shared mesh
         // rather than from a previously deformed state.
-        HumanDeform.Instance.Restore(deformeshmesh);
-        HumanDeform.Instance.Initialize(deformeshmesh, g);
+        HumanDeform.Instance.Restore(malla);
+        HumanDeform.Instance.Initialize(malla, victima);
     }
 	
 	
@@ -61,16 +61,16 @@ public class ControladorDolor : MonoBehaviour {
         {
             // Bones are looked up again every frame while active, because the tagged objects can
             // be replaced at runtime.
-            GameObject vic = GameObject.FindGameObjectWithTag("Mandibula");
-            if (vic != null)
+            GameObject mandibula = GameObject.FindGameObjectWithTag("Mandibula");
+            if (mandibula != null)
             {
-                m_huesoMandibula = vic.transform;
+                m_huesoMandibula = mandibula.transform;
 
             }
-            GameObject hbola = GameObject.FindGameObjectWithTag("HuesoDolor");
-            if (hbola != null)
+            GameObject huesoDolor = GameObject.FindGameObjectWithTag("HuesoDolor");
+            if (huesoDolor != null)
             {
-                m_huesoFuerzaDolor = hbola.GetComponent<Rigidbody>();
+                m_huesoFuerzaDolor = huesoDolor.GetComponent<Rigidbody>();
             }
             
             // Impulses continue while the final sound plays, so the convulsion lasts until that
